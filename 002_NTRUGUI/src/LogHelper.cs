@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZedGraph;
 using System.Windows.Forms;
-using NTRU.NTRUComponents;
-using NTRU.DistributionTesters.RandomTesters;
-using NTRU.DistributionTesters.StatisticalTesters;
 
 namespace NTRU.GUI
 {

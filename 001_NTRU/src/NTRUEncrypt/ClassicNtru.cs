@@ -256,8 +256,11 @@ namespace NTRU.NTRUEncrypt
                 q2 += a.GetValue(n);
             }
 
-            // The C# % operator keeps the sign of the dividend, so q2 can be negative here.
-            q2 = (q1 * (q2 - (parameters.P * parameters.dR * parameters.dG.Value))) % parameters.Q;
+            // The product is taken in long, as q1 can run into millions; the C# % operator keeps
+            // the sign of the dividend, so a negative remainder is moved into 0..Q-1.
+            q2 = (int)(((long)q1 * (q2 - (parameters.P * parameters.dR * parameters.dG.Value))) % parameters.Q);
+            if (q2 < 0)
+                q2 += parameters.Q;
             tg = parameters.P * parameters.dR * parameters.dG.Value;
 
             // m is the expected average coefficient; the window is [ceil(m - Q/2), ceil(m + Q/2)].

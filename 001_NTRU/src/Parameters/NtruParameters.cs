@@ -7,7 +7,7 @@ namespace NTRU.Parameters
     {
         private int p;
 
-        public NtruParameters(int maliMod, int velikiMod, int N, int dr):base(N,velikiMod, dr)
+        public NtruParameters(int maliMod, int velikiMod, int N, int dr):base(N,velikiMod, dr, null, null)
         {
             p = maliMod;
         }

@@ -6,7 +6,7 @@ using System.IO;
 using NTRU.IO;
 using NTRU.Keys;
 using NTRU.Parameters;
-using PolynomialNamespace;
+using Polynomial;
 using System.Threading;
 
 namespace NTRU.GUI.Forms
@@ -152,14 +152,14 @@ namespace NTRU.GUI.Forms
         private void ReadPrivateKey(string path)
         {
             // P and N come back as out values and are only valid after this call succeeds.
-            IOHelper.LoadPrivateKey(path,out privateKey, out P, out N);
+            IOHelper.LoadPrivateKey(path,ref privateKey, ref P, ref N);
         }
 
         private void ReadPublicKey(string path)
         {
             // Overwrites the shared N field also set by ReadPrivateKey, so encryption and
             // decryption must not rely on each other's N.
-            IOHelper.LoadPublicKey(path, out publicKey,out N, out Q);
+            IOHelper.LoadPublicKey(path, ref publicKey,ref N, ref Q);
         }
 
         private void bEncrypt_Click(object sender, EventArgs e)

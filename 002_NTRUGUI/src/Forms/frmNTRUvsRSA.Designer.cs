@@ -88,9 +88,9 @@ namespace NTRU.GUI.Forms
                 NTRUIteration();
                 RSAIteration();
 
-                Logger.LogHelper.UpdateLog("Završena iteracija " + (i + 1), base.MdiParent);
+                LogHelper.UpdateLog("Završena iteracija " + (i + 1), base.MdiParent);
             }
-            Logger.LogHelper.UpdateLog("Simulacija završena", base.MdiParent);
+            LogHelper.UpdateLog("Simulacija završena", base.MdiParent);
 
             RefreshGraph();
 
@@ -197,7 +197,7 @@ namespace NTRU.GUI.Forms
             try
             {
                 DrawChart(cbKljucevi.Checked, cbKript.Checked, cbDekript.Checked);
-                Logger.LogHelper.UpdateLog("Graf je osvježen", base.MdiParent);
+                LogHelper.UpdateLog("Graf je osvježen", base.MdiParent);
             }
             catch (Exception greska)
             {
@@ -206,7 +206,7 @@ namespace NTRU.GUI.Forms
                     return;
                 else
                 {
-                    Logger.LogHelper.UpdateLog("Greška prilikom osvježivanja grafa", base.MdiParent);
+                    LogHelper.UpdateLog("Greška prilikom osvježivanja grafa", base.MdiParent);
                     MessageBox.Show(greska.ToString(), "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
@@ -232,7 +232,7 @@ namespace NTRU.GUI.Forms
 
             dretva = new System.Threading.Thread(Test);
 
-            Logger.LogHelper.UpdateLog("Početak simulacije", base.MdiParent);
+            LogHelper.UpdateLog("Početak simulacije", base.MdiParent);
 
             dretva.Start();
         }
@@ -244,7 +244,7 @@ namespace NTRU.GUI.Forms
                 try
                 {
                     dretva.Abort();
-                    Logger.LogHelper.UpdateLog("Simulacija prekinuta", base.MdiParent);
+                    LogHelper.UpdateLog("Simulacija prekinuta", base.MdiParent);
                     RefreshGraph();
 
                     bStart.Enabled = true;
@@ -274,14 +274,14 @@ namespace NTRU.GUI.Forms
                     this.bStart.Enabled = true;
 
                     dretva.Abort();
-                    Logger.LogHelper.UpdateLog("Simulacija prekinuta", base.MdiParent);
-                    Logger.LogHelper.UpdateLog("Zatvaranje prozora za usporedbu NTRU i RSA kriptosustava", base.MdiParent);
+                    LogHelper.UpdateLog("Simulacija prekinuta", base.MdiParent);
+                    LogHelper.UpdateLog("Zatvaranje prozora za usporedbu NTRU i RSA kriptosustava", base.MdiParent);
                     Close();
                 }
             }
             else
             {
-                Logger.LogHelper.UpdateLog("Zatvaranje prozora za usporedbu NTRU i RSA kriptosustava", base.MdiParent);
+                LogHelper.UpdateLog("Zatvaranje prozora za usporedbu NTRU i RSA kriptosustava", base.MdiParent);
                 Close();
             }
         }

@@ -8,7 +8,6 @@ using NTRU.GUI.RSA;
 using Polynomial;
 using NTRU.Keys;
 using NTRU.Parameters;
-using NTRU.Logger;
 using NTRU.NTRUEncrypt;
 using ZedGraph;
 
