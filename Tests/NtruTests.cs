@@ -53,6 +53,26 @@ namespace Tests
         }
 
         [Fact]
+        public void EntriesAddedTwiceAreLoadedBackSeparatelyAndLongOnesWhole()
+        {
+            string file = Path.GetTempFileName();
+            string opis = new string('o', 100);
+            FormatiZapisa.NewFile();
+            FormatiZapisa.AddDescription(opis);
+            FormatiZapisa.AddDescription("Public key");
+            FormatiZapisa.AddN(167);
+            FormatiZapisa.AddN(251);
+            FormatiZapisa.AddQ(128);
+            FormatiZapisa.AddQ(2048);
+            Assert.True(FormatiZapisa.SaveData(file));
+
+            Assert.True(FormatiZapisa.LoadFile(file));
+            Assert.Equal(opis, FormatiZapisa.GetDescription());
+            Assert.Equal(167, FormatiZapisa.GetN());
+            Assert.Equal(128, FormatiZapisa.GetQ());
+        }
+
+        [Fact]
         public void KeysGeneratedSavedAndLoadedBackDecryptTextAsTheExampleDoes()
         {
             NtruParameters parametri = ParameterGenerator.GetParametersByNP(167, 2);

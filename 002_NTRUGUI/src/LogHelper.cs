@@ -43,6 +43,12 @@ namespace NTRU.GUI
         }
         public static void UpdateLog(string message, Form f)
         {
+            // A worker thread hands the message to the main window's thread, which owns lbLOG.
+            if (f.InvokeRequired)
+            {
+                f.BeginInvoke(new Action<string, Form>(UpdateLog), message, f);
+                return;
+            }
             // BreakLines always returns at least one line, so list[0] exists.
             List<string> list = BreakLines(DateTime.Now + " : " + message);
             ((frmMain)f).lbLOG.Items.Add(list[0]);

@@ -434,9 +434,9 @@ namespace Polynomial
 			bool invert = InvModP(r,p, out inv);
 			if(!invert)
 				return false;
-			// u satisfies a*u = d, so multiplying by d^-1 modulo p gives the inverse; it is then
-			// cut back to N coefficients.
-			inverse = u * inv;
+			// u satisfies a*u = d, so multiplying by d^-1 modulo p gives the inverse, reduced into
+			// 0..p-1; it is then cut back to N coefficients.
+			inverse = (u * inv).ModPositiv(p);
 			inverse = new TruncatedPolynomial(a.N, inverse);
 			return true;
 		}

@@ -180,8 +180,8 @@ namespace NTRU.IO
                 sw.WriteLine("----BEGIN NTRU CRYPTO DATA----");
                 foreach (string key in podaci.Keys)
                 {
-                    // Each key line ends with ':' and value lines are indented four spaces;
-                    // LoadFile depends on both to split keys from values.
+                    // Each key line ends with ':', value lines are indented four spaces and a
+                    // blank line ends each value; LoadFile depends on these to split them.
                     sw.WriteLine(key + ":");
                     List<string> values = podaci[key];
                     for (int i = 0; i < values.Count; i++)
@@ -191,8 +191,8 @@ namespace NTRU.IO
                         {
                             sw.WriteLine("    " + kratke_linije[j]);
                         }
+                        sw.WriteLine();
                     }
-                    sw.WriteLine();
                 }
                 sw.WriteLine("----END NTRU CRYPTO DATA----");
                 sw.Close();
@@ -208,10 +208,11 @@ namespace NTRU.IO
         /// <returns>true ako je učitavanje uspješno, false ako nije uspješno</returns>
         public static bool LoadFile(string fileName)
         {
+            System.IO.StreamReader sr = null;
             try
             {
-                // Read as ASCII, so values must use only ASCII characters.
-                System.IO.StreamReader sr = new System.IO.StreamReader(fileName, System.Text.Encoding.ASCII);
+                // Read as UTF-8, the encoding SaveData writes.
+                sr = new System.IO.StreamReader(fileName, System.Text.Encoding.UTF8);
                 podaci = new Dictionary<string, List<string>>();
                 string key = "";
                 bool isInside = false;
@@ -220,8 +221,7 @@ namespace NTRU.IO
                 while (!sr.EndOfStream)
                 {
                     string line = sr.ReadLine();
-                    // Blank lines are skipped, which means the empty line after each block does
-                    // not end it; a new key line does.
+                    // A blank line ends the value being buffered, as does a new key line.
                     if (line.Length > 0)
                     {
                         if (!isInside)
@@ -268,6 +268,11 @@ namespace NTRU.IO
                                 }
                         }
                     }
+                    else if (key != null && key.Length > 0 && buffer.Length > 0)
+                    {
+                        podaci[key].Add(buffer.ToString());
+                        buffer = new StringBuilder();
+                    }
                 }
                 // Stores the value still being buffered when the end marker or end of file is
                 // reached.
@@ -281,6 +286,7 @@ namespace NTRU.IO
                 return podaci.Keys.Count > 0;
             }
             catch { return false; }
+            finally { if (sr != null) sr.Close(); }
         }
 
         /// <summary>

@@ -38,9 +38,9 @@ namespace NTRU.GUI.Forms
         }
 
         /// <summary>
-        /// Opens an existing file in Notepad. A path under the application folder is shortened to a
-        /// relative one by cutting the folder and the following separator, e.g. StartupPath +
-        /// "\\datoteke\\a.txt" becomes "datoteke\\a.txt".
+        /// Opens an existing file in Notepad, started in the application folder. A path under that
+        /// folder is shortened to a relative one by cutting the folder and the following separator,
+        /// e.g. StartupPath + "\\datoteke\\a.txt" becomes "datoteke\\a.txt".
         /// </summary>
         private void Show(string filename)
         {
@@ -60,7 +60,7 @@ namespace NTRU.GUI.Forms
                 {
                     // The path is wrapped in quotes so names with spaces reach Notepad as one
                     // argument.
-                    Process.Start("notepad.exe", "\"" + path + "\"");
+                    Process.Start(new ProcessStartInfo("notepad.exe", "\"" + path + "\"") { WorkingDirectory = Application.StartupPath });
                 }
                 catch (Exception ex)
                 {
@@ -235,18 +235,23 @@ namespace NTRU.GUI.Forms
                         try
                         {
                             //Sprema se dekriptirana datoteka
-                            StreamWriter sw = new StreamWriter(tbDecryptedFile.Text, false, Encoding.UTF8);
-                            sw.Write(plainText);
-                            sw.Close();
+                            using (StreamWriter sw = new StreamWriter(tbDecryptedFile.Text, false, Encoding.UTF8))
+                                sw.Write(plainText);
                             LogHelper.UpdateLog("Dekriptirana datoteka je spremljena", this.MdiParent);
                             MessageBox.Show("Dekriptiranje završeno! Dekriptirana datoteka je spremljena.", "Informacija", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            bShowDecryptedFile.Enabled = true;
-                            bDecrypt.Text = "Dekriptiraj";
+                            this.BeginInvoke((MethodInvoker)delegate
+                            {
+                                bShowDecryptedFile.Enabled = true;
+                                bDecrypt.Text = "Dekriptiraj";
+                            });
                         }
                         catch (Exception ex)
                         {
-                            bShowDecryptedFile.Enabled = true;
-                            bDecrypt.Text = "Dekriptiraj";
+                            this.BeginInvoke((MethodInvoker)delegate
+                            {
+                                bShowDecryptedFile.Enabled = true;
+                                bDecrypt.Text = "Dekriptiraj";
+                            });
                             // An abort during the save lands here; the button is reset before the
                             // check so a cancelled run still leaves the form ready for a new one.
                             if (ex is ThreadAbortException)
@@ -259,8 +264,11 @@ namespace NTRU.GUI.Forms
                     }
                     catch (Exception ex)
                     {
-                        bShowDecryptedFile.Enabled = true;
-                        bDecrypt.Text = "Dekriptiraj";
+                        this.BeginInvoke((MethodInvoker)delegate
+                        {
+                            bShowDecryptedFile.Enabled = true;
+                            bDecrypt.Text = "Dekriptiraj";
+                        });
                         if (ex is ThreadAbortException)
                         {
                             return;
@@ -273,16 +281,22 @@ namespace NTRU.GUI.Forms
                 }
                 else
                 {
-                    bShowDecryptedFile.Enabled = true;
-                    bDecrypt.Text = "Dekriptiraj";
+                    this.BeginInvoke((MethodInvoker)delegate
+                    {
+                        bShowDecryptedFile.Enabled = true;
+                        bDecrypt.Text = "Dekriptiraj";
+                    });
                     LogHelper.UpdateLog("Greška prilikom čitanja kriptirane datoteke", this.MdiParent);
                 }
 
             }
             catch (Exception ex)
             {
-                bShowDecryptedFile.Enabled = true;
-                bDecrypt.Text = "Dekriptiraj";
+                this.BeginInvoke((MethodInvoker)delegate
+                {
+                    bShowDecryptedFile.Enabled = true;
+                    bDecrypt.Text = "Dekriptiraj";
+                });
                 // Outermost handler: catches aborts and failures during key or parameter loading,
                 // before the inner try blocks are reached.
                 if (ex is ThreadAbortException)
@@ -305,7 +319,7 @@ namespace NTRU.GUI.Forms
             {
                 bDecrypt.Text = "Prekid";
                 // Decryption runs on its own thread so the form stays responsive and the run can
-                // be aborted; Dekriptiranje touches controls and MdiParent from that thread.
+                // be aborted; Dekriptiranje hands its control changes to the form's thread.
                 dretva = new Thread(Dekriptiranje);
                 dretva.Start();
             }else
@@ -333,8 +347,10 @@ namespace NTRU.GUI.Forms
                     {
                         
                         // The close only goes ahead on Yes; on No the form stays open and
-                        // decryption keeps running.
+                        // decryption keeps running. The aborted run hands its last control
+                        // changes to this form, so it is awaited before the form closes.
                         dretva.Abort();
+                        dretva.Join();
                         LogHelper.UpdateLog("Dekriptiranje prekinuto", this.MdiParent);
                         LogHelper.UpdateLog("Zatvaranje prozora za kriptiranje datoteka", this.MdiParent);
                         this.Close();

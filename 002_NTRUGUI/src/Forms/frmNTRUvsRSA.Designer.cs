@@ -92,17 +92,21 @@ namespace NTRU.GUI.Forms
             }
             LogHelper.UpdateLog("Simulacija završena", base.MdiParent);
 
-            RefreshGraph();
+            //Graf i kontrole mijenja dretva prozora
+            BeginInvoke((MethodInvoker)delegate
+            {
+                RefreshGraph();
 
-            bStart.Enabled = true;
-            bStop.Enabled = false;
-            cbKljucevi.Enabled = true;
-            cbDekript.Enabled = true;
-            cbKript.Enabled = true;
+                bStart.Enabled = true;
+                bStop.Enabled = false;
+                cbKljucevi.Enabled = true;
+                cbDekript.Enabled = true;
+                cbKript.Enabled = true;
 
-            comboBox1.Enabled = true;
-            nudIteracije.Enabled = true;
-            nudMillerRabin.Enabled = true;
+                comboBox1.Enabled = true;
+                nudIteracije.Enabled = true;
+                nudMillerRabin.Enabled = true;
+            });
         }
 
         private void DrawChart(bool kljuc, bool kript, bool dekript)
@@ -201,7 +205,7 @@ namespace NTRU.GUI.Forms
             }
             catch (Exception greska)
             {
-                //Ako smo kliknuli "Stop" izbacivat ce ovu iznimku ali nije nam cilj raditi ispis pogreske
+                //Graf se osvjezava na dretvi prozora pa ga "Stop" ne prekida; ova se iznimka ne ispisuje kao pogreska
                 if (greska is ThreadAbortException)
                     return;
                 else
