@@ -151,8 +151,7 @@ namespace Polynomial.IO
         /// </summary>
         public static byte[] PolyToBytes(TruncatedPolynomial[] input)
         {
-            System.Collections.Generic.List<byte> lb
-                = new System.Collections.Generic.List<byte>();
+            List<byte> bytes = new List<byte>();
 
             for (int k = 0; k < input.Length; k++)
             {
@@ -182,11 +181,11 @@ namespace Polynomial.IO
                     }
 
                     // generiranje zapisa u polje otrhuta
-                    lb.Add((byte)a);
+                    bytes.Add((byte)a);
                 }
             }
 
-            return lb.ToArray();
+            return bytes.ToArray();
         }
 
         public static string PolyToHexString(TruncatedPolynomial input)
@@ -199,35 +198,35 @@ namespace Polynomial.IO
             remainder = remainder * 8 - 3 - input.N;
             int numRemainingElements = 0;
 
-            string blastes = "";
+            string bits = "";
             for (int i = 0; i < input.N / 4; i++)
             {
-                blastes = input.poly[i * 4].ToString()
+                bits = input.poly[i * 4].ToString()
                     + input.poly[i * 4 + 1].ToString()
                     + input.poly[i * 4 + 2].ToString()
                     + input.poly[i * 4 + 3];
-                output += BitStringToHexString(blastes);
+                output += BitStringToHexString(bits);
             }
 
             numRemainingElements = input.N % 4;
-            blastes = "";
+            bits = "";
             // Leftover coefficients that do not fill a full hex digit are carried into the tail
             // string together with the fill zeros and trailer.
             for (int i = input.N-numRemainingElements; i < input.n; i++)
             {
-                blastes += (input.poly[i]);
+                bits += (input.poly[i]);
             }
             for (int i = 0; i < remainder; i++)
             {
-                blastes += "0";
+                bits += "0";
             }
             // The low 3 bits of the fill count form the trailer, so HexStringToPoly can strip
             // exactly that many zeros; the fill is always 0..7.
-            blastes += ByteToOctetString((byte)remainder).Substring(5);
+            bits += ByteToOctetString((byte)remainder).Substring(5);
 
-            for (int i = 0; i < blastes.Length / 4; ++i)
+            for (int i = 0; i < bits.Length / 4; ++i)
             {
-                output += BitStringToHexString(blastes.Substring(i*4, 4));
+                output += BitStringToHexString(bits.Substring(i*4, 4));
             }
 
 
@@ -246,14 +245,14 @@ namespace Polynomial.IO
                 output += HexStringToBitString(hex.Substring(i, 1));
             }
 
-            int factor = Convert.ToInt32(
+            int fill = Convert.ToInt32(
                 Math.Pow(2, 2) * Convert.ToInt32(output.Substring(output.Length - 3, 1))
                 + 2 * Convert.ToInt32(output.Substring(output.Length - 2, 1))
                 + Convert.ToInt32(output.Substring(output.Length - 1)));
 
             TruncatedPolynomial r = new TruncatedPolynomial();
             // Example: 112 bits with trailer value 2 yield 112-3-2 = 107 coefficients.
-            r.n = output.Length - 3 - factor;
+            r.n = output.Length - 3 - fill;
 
             for (int i = 0; i < r.n; i++)
             {

@@ -10,11 +10,11 @@ namespace Polynomial.IO
         {
             // Three bits become two trits, and 8 coefficients are kept back for the header, so
             // (N-8)/2 triples of 3 bits fit, that is (N-8)*3/16 bytes; e.g. N = 72 gives 12 bytes.
-            int bitsInPoly = (N - 8)*3/16; //8 bitova za tri ternarne znamenke, onda * mo;ilac jer svaki byte treba biti višekratnik od 8
+            int bytesInPoly = (N - 8)*3/16; //8 bitova za tri ternarne znamenke, onda * mo;ilac jer svaki byte treba biti višekratnik od 8
             
 
             // An empty input gives zero polynomials.
-            int numPoly = Convert.ToInt32(Math.Ceiling((decimal)input.Length / (decimal)bitsInPoly));
+            int numPoly = Convert.ToInt32(Math.Ceiling((decimal)input.Length / (decimal)bytesInPoly));
 
             TruncatedPolynomial[] ret = new TruncatedPolynomial[numPoly];
 
@@ -32,9 +32,9 @@ namespace Polynomial.IO
                 string partString;
                 
                 if (i < numPoly - 1)
-                    partString = bitString.Substring(i * bitsInPoly*8, bitsInPoly*8);
+                    partString = bitString.Substring(i * bytesInPoly*8, bytesInPoly*8);
                 else
-                    partString = bitString.Substring(i * bitsInPoly*8);
+                    partString = bitString.Substring(i * bytesInPoly*8);
 
                 //dodajemo nule na početak partStringa da mu duljina bude višekratnik od 3
                 int numZeroes = partString.Length % 3;
@@ -98,7 +98,7 @@ namespace Polynomial.IO
             string outputBetween = "";
             for (int i = 0; i < input.Length; i++)
             {
-                int numbits = 0;
+                int freeCoefs = 0;
                 // Every polynomial is read with the N of the first one.
                 int indx = input[0].N - 1;
 
@@ -106,19 +106,19 @@ namespace Polynomial.IO
                 {
                     // Adding 3 and taking % 3 turns a stored -1 back into the digit 2 before
                     // weighting by 3^j.
-                    numbits += Convert.ToInt32(Math.Pow(3, j)) * ((input[i].GetValue(indx)+3)%3);
+                    freeCoefs += Convert.ToInt32(Math.Pow(3, j)) * ((input[i].GetValue(indx)+3)%3);
                     indx -= 1;
                 }
 
-                // maxbits is the index of the last coefficient holding data; data trits run from
-                // index 1 up to it in pairs.
-                int maxbits = input[0].N - 8 - numbits;
+                // lastDataIndex is the index of the last coefficient holding data; data trits run
+                // from index 1 up to it in pairs.
+                int lastDataIndex = input[0].N - 8 - freeCoefs;
 
                 indx = 1;
                 string temp = "";
                 string outputPol = "";
 
-                while (indx <= maxbits)
+                while (indx <= lastDataIndex)
                 {
                     temp = input[i].GetValue(indx).ToString() + " " + input[i].GetValue(indx + 1).ToString();
                     indx += 2;
@@ -144,7 +144,7 @@ namespace Polynomial.IO
         public static string PolyToHexString(TruncatedPolynomial input)
         {
 
-            string bits = "";
+            string hex = "";
 
             string temp="";
 
@@ -165,7 +165,7 @@ namespace Polynomial.IO
                 temp += input.poly[indx].ToString() + " "; indx++;
                 temp += input.poly[indx++].ToString();
 
-                bits += TernaryToOctetHex(temp);
+                hex += TernaryToOctetHex(temp);
                 
                 temp = "";
 
@@ -189,7 +189,7 @@ namespace Polynomial.IO
                     temp += "0 "; rem++;
                 }
                 temp = temp.Substring(0, temp.Length - 1);
-                bits += TernaryToOctetHex(temp);
+                hex += TernaryToOctetHex(temp);
 
                 temp = "0 0 0 ";
 
@@ -216,10 +216,10 @@ namespace Polynomial.IO
                 temp += "0 0";
 
 
-            bits += TernaryToOctetHex(temp);
+            hex += TernaryToOctetHex(temp);
 
 
-            return bits;
+            return hex;
         }
         //reverska funkcija
         public static TruncatedPolynomial HexStringToPoly(string input)
@@ -230,14 +230,14 @@ namespace Polynomial.IO
 
 
             //pretvaramo heksstring u ternarni string
-            string bits = "";
+            string trits = "";
             for (int i = 0; i < input.Length/2; i++)
-                bits += HexOctetToTernary(input.Substring(i*2, 2));
+                trits += HexOctetToTernary(input.Substring(i*2, 2));
 
             // Every block ends in a space, so the trailing one is removed before splitting.
-            bits = bits.Substring(0, bits.Length - 1); //micemo zadnji razmak
+            trits = trits.Substring(0, trits.Length - 1); //micemo zadnji razmak
 
-            string[] split = bits.Split(' '); //pravimo niz ternarnih iz stringa
+            string[] split = trits.Split(' '); //pravimo niz ternarnih iz stringa
 
             //cuvamo koliko je znamenki bilo dodano, micemo ih iz poly i micemo zadnji koef iz split
             
@@ -250,12 +250,12 @@ namespace Polynomial.IO
 
             
             // Removes the padding zeros and the two count trits, leaving the real coefficients.
-            int numZeroCoefs = split.Length - extra - 2; //broj stvarnih koeficijenata na početku 
+            int numCoefs = split.Length - extra - 2; //broj stvarnih koeficijenata na početku 
 
             TruncatedPolynomial poly = new TruncatedPolynomial();
-            poly.n = numZeroCoefs;
+            poly.n = numCoefs;
 
-            for (int i = 0; i < numZeroCoefs; i++)
+            for (int i = 0; i < numCoefs; i++)
                 poly.poly.Add(Convert.ToInt32(split[i]));
 
             return poly;
@@ -310,7 +310,7 @@ namespace Polynomial.IO
         }
         static string HexOctetToTernary(string input)
         {
-            string bits = "";
+            string trits = "";
 
             if (input.Length != 2)
                 throw new Exception("Ulaz treba biti string od dvije hex znamenke!");
@@ -359,18 +359,18 @@ namespace Polynomial.IO
                 if (temp == 2)
                     temp = -1;
 
-                bits = bits.Insert(0, temp.ToString() + " ");
+                trits = trits.Insert(0, temp.ToString() + " ");
                 count++;
                 sum /= 3;
             }
 
             while (count < 5)
             {
-                bits = bits.Insert(0, "0 ");
+                trits = trits.Insert(0, "0 ");
                 count++;
             }
 
-            return bits;
+            return trits;
 
         }
 
@@ -428,7 +428,7 @@ namespace Polynomial.IO
 
         static string IntegerToTrinary(int broj)
         {
-            string bits = "";
+            string trits = "";
 
             if (broj >= 2187)
                 throw new ArgumentException("Broj je prevelik da stane u 7 znamenki!");
@@ -439,16 +439,16 @@ namespace Polynomial.IO
             {
                 // Digit 2 is written as -1, so the trits are unsigned base-3 digits, not a
                 // balanced value; readers map -1 back to 2.
-                bits = num % 3 == 2 ? "-1 " + bits : (num % 3).ToString() + " " + bits;
+                trits = num % 3 == 2 ? "-1 " + trits : (num % 3).ToString() + " " + trits;
                 num /= 3;
                 count++;
             }
 
 
             for (; count < 7; count++)
-                bits = "0 " + bits;
+                trits = "0 " + trits;
 
-            return bits.Substring(0, bits.Length - 1);
+            return trits.Substring(0, trits.Length - 1);
 
         }
         static string BitStringToTernaryString(string input)
@@ -479,7 +479,7 @@ namespace Polynomial.IO
         static string ByteToOctetString(byte input)
         {
             string bits = "";
-            int temp = (int)input;
+            int temp = input;
             for (int i = 0; i < 8; i++)
             {
                 bits = bits.Insert(0, ((temp >> i) & 1).ToString());
