@@ -210,10 +210,10 @@ namespace Polynomial
 			result.n = b.n;
 			for(int i = 0;i<result.n;i++)
 			{
-				int sum = (a.poly[i] - b.poly[i])%modul;
-				if(sum<0)
-					sum += modul;
-				result.poly.Add(sum);
+				int diff = (a.poly[i] - b.poly[i])%modul;
+				if(diff<0)
+					diff += modul;
+				result.poly.Add(diff);
 			}
 			return result;
 		}
@@ -390,9 +390,9 @@ namespace Polynomial
 			c.SetValue(2, 0);
 			// Newton lifting: each step squares the modulus, 2 to 4 to 16 to 256, until it reaches
 			// at least 2^r, so the result may hold modulo a higher power than 2^r.
-			while(Convert.ToDouble(k) < Math.Pow(2,Convert.ToDouble(r)))
+			while(k < Math.Pow(2,r))
 			{
-				k = Convert.ToInt32(Math.Pow(Convert.ToDouble(k), 2));
+				k = Convert.ToInt32(Math.Pow(k, 2));
 				// b(2 - ab) doubles the number of correct bits of the inverse in the exponent, for
 				// the new modulus k.
 				b = NormalMultModQ(b, (c - a * b), k);
@@ -413,12 +413,10 @@ namespace Polynomial
 			// c is x^N - 1 with -1 written as p-1, so the coefficients stay non-negative modulo p.
 			c.SetValue(-1 + p, 0);
 			c.SetValue(1, a.N);
-			TruncatedPolynomial  w;
 			int r, inv;
 			try
 			{
 				Euclid(b, c, p, out u, out v, out d);
-				w = b * u + c * v;
 				// The gcd must be a non-zero constant; otherwise a has no inverse in the ring.
 				if (d.Degree > 0)
 				   return false;
@@ -566,17 +564,17 @@ namespace Polynomial
 				u = new TruncatedPolynomial(a.N);
 				u.SetValue(1,0);
 				d = new TruncatedPolynomial(a.N,a);
-				TruncatedPolynomial u1 = new TruncatedPolynomial(a.N), d1 = new TruncatedPolynomial(b.N, b), q, temp, u21;
+				TruncatedPolynomial u1 = new TruncatedPolynomial(a.N), d1 = new TruncatedPolynomial(b.N, b), remainder, quotient, u21;
 				while(d1.Degree >= 0)
 				{
 					// Division returns the quotient and hands back the remainder through the out
-					// parameter, so here temp is the quotient and q is the remainder.
-					temp = Division(d,d1,out q,p);
-					u21 = (u - temp*u1).ModPositiv(p);
+					// parameter.
+					quotient = Division(d,d1,out remainder,p);
+					u21 = (u - quotient*u1).ModPositiv(p);
 					u = new TruncatedPolynomial(u1.N, u1);
 					d = new TruncatedPolynomial(d1.N , d1);
 					u1 = new TruncatedPolynomial(u21.N, u21);
-					d1 = new TruncatedPolynomial(q.N, q);
+					d1 = new TruncatedPolynomial(remainder.N, remainder);
 				}
 				// If a*u would exceed N coefficients, both are widened first so the product is not
 				// wrapped modulo x^N - 1 before v = (d - a*u)/b.
