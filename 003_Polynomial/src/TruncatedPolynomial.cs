@@ -13,7 +13,7 @@ namespace Polynomial
 
         internal int n;
         /// <summary>
-        /// Coefficient i is the factor of X^i; the shown code keeps the list length equal to n.
+        /// Coefficient i is the factor of X^i; the list is normally n long.
         /// </summary>
         internal List<int> poly;
 
@@ -130,13 +130,13 @@ namespace Polynomial
             if (v1.N != v2.N)
                 throw new Exception("Polinomi nisu iz istog prstena - imaju različiti parametar N!");
 
-            TruncatedPolynomial zbroj = new TruncatedPolynomial();
-            zbroj.n = v1.n;
+            TruncatedPolynomial razlika = new TruncatedPolynomial();
+            razlika.n = v1.n;
 
             for (int i = 0; i < v1.n; i++)
-                zbroj.poly.Add(v1.poly[i] - v2.poly[i]);
+                razlika.poly.Add(v1.poly[i] - v2.poly[i]);
 
-            return zbroj;
+            return razlika;
         }
         //oznaka za množenje je obična zvjezdica. poziva se definirana funkcija za množenje
         //definirana je u PolynomialOperator.cs
