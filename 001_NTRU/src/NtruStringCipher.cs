@@ -20,7 +20,7 @@ namespace NTRU
             // Only NtruParameters carry the small modulus P, which decides how bytes map to
             // polynomials, so any other parameter type is rejected.
             if (parametri is NtruParameters)
-                ntru.ImportParameters((NtruParameters) parametri);
+                ntru.ImportParameters(parametri);
 
             else
                 throw new Exception("Parametri nisu za običan ntru!");

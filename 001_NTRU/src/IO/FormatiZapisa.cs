@@ -27,8 +27,7 @@ namespace NTRU.IO
         private static List<string> BreakLongLines(string line)
         {
             // Splits a value into 60-character pieces. An empty string yields one empty piece; a
-            // 120-character value gives 60 + 60 plus a trailing empty piece, because the loop runs
-            // again while end equals exactly 60 is false only after that piece.
+            // 120-character value gives 60 + 60, as the loop ends once no more than 60 remain.
             StringBuilder buffer = new StringBuilder(line);
             List<string> result = new List<string>();
 

@@ -94,7 +94,7 @@ namespace NTRU.NTRUEncrypt
                 // k is log2(Q) rounded to an integer; for Q = 2048, k = 11 and 2^11 = 2048 passes
                 // the check, while Q = 2047 would fail.
                 k = Convert.ToInt32(Math.Log(parameters.Q, 2.0));
-                if (Math.Pow(2, k) != Convert.ToDouble(parameters.Q))
+                if (Math.Pow(2, k) != parameters.Q)
                     throw new ArgumentException("Parametar q nije potencija broja 2!");
                 // Draws new f until it is invertible both mod 3 and mod 2^k; there is no retry
                 // limit, so parameters that never yield an invertible f loop forever.
@@ -267,8 +267,8 @@ namespace NTRU.NTRUEncrypt
             m = tg + (q2 * parameters.dF.Value);
             m /= parameters.N;
 
-            coef2 = m + (double)parameters.Q / 2.0;
-            coef1 = m - (double)parameters.Q / 2.0;
+            coef2 = m + parameters.Q / 2.0;
+            coef1 = m - parameters.Q / 2.0;
 
             coef1_int = Convert.ToInt32(Math.Ceiling(coef1));
             coef2_int = Convert.ToInt32(Math.Ceiling(coef2));
