@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZedGraph;
 using System.Windows.Forms;
 
 namespace NTRU.GUI

@@ -177,9 +177,9 @@ namespace NTRU.GUI.Forms
                 ntru = new NtruStringCipher(p);
                 string plainText = "";
                 //Učitavanje plana ciste datoteke
-                StreamReader sw = new StreamReader(tbPlainFile.Text, Encoding.UTF8);
-                plainText = sw.ReadToEnd();
-                sw.Close();
+                StreamReader sr = new StreamReader(tbPlainFile.Text, Encoding.UTF8);
+                plainText = sr.ReadToEnd();
+                sr.Close();
                 LogHelper.UpdateLog("Datoteka s ulaznim tekstom je učitana", this.MdiParent);
                 //Izvršavanje kriptiranja
                 DateTime s = DateTime.Now;
@@ -218,7 +218,7 @@ namespace NTRU.GUI.Forms
                 LogHelper.UpdateLog("Privatni ključ je učitan", this.MdiParent);
                 //Učitavaju se parametri kriptosistema
                 NtruParameters parametri = ParameterGenerator.GetParametersByNP(N, Convert.ToInt32(P));
-                ntru = new NtruStringCipher((Parameter)parametri);
+                ntru = new NtruStringCipher(parametri);
                 LogHelper.UpdateLog("Parametri kriptosustava su učitani", this.MdiParent);
                 string encryptedText = "";
                 //Učitava se kriptirana datoteka
